@@ -1,0 +1,7 @@
+using System;
+
+namespace DordaVia.Error {
+	// The user cancelled the sending.
+	public class NICancelException : Exception {
+	}
+}
