@@ -5,19 +5,12 @@ using System.Windows.Forms;
 namespace DordaVia {
 	public class CardErrorDialog : Form {
 		public CardErrorDialog(List<Card> errorCards) {
-			Button okButton = new Button();
-			okButton.Text = "OK";
-			okButton.DialogResult = DialogResult.OK;
-			okButton.Location = new Point(265, 215);
-			okButton.Size = new Size(93, 23);
-
 			DataGridView grid = new DataGridView();
 			grid.ReadOnly = true;
 			grid.AllowUserToAddRows = false;
 			grid.AllowUserToDeleteRows = false;
 			grid.AutoGenerateColumns = false;
 			grid.RowHeadersVisible = false;
-			grid.Location = new Point(12, 12);
 			grid.Size = new Size(599, 191);
 			string[,] columns = { { "Company", "会社名" }, { "Name", "氏名" }, { "Error", "エラー内容" } };
 			for(int i = 0; i < columns.GetLength(0); i++) {
@@ -28,16 +21,7 @@ namespace DordaVia {
 				grid.Columns.Add(column);
 			}
 			grid.DataSource = errorCards;
-
-			this.Text = "転送エラー";
-			this.ClientSize = new Size(623, 250);
-			this.Controls.Add(okButton);
-			this.Controls.Add(grid);
-			this.AcceptButton = okButton;
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			MessageDialog.LayOut(this, "転送エラー", grid);
 		}
 	}
 }
