@@ -65,7 +65,6 @@ namespace DordaVia {
 
 		private void StartSend() {
 			 progressBar.Style = ProgressBarStyle.Continuous;
-			this.cancelFlag = false;
 
 			this.DoAsyncTask(() => {
 				try {

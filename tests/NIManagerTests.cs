@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using DordaVia;
 using DordaVia.Error;
 using DordaVia.Stubs;
@@ -73,5 +74,24 @@ public class NIManagerTests : IDisposable {
 			Assert.Equal(1, manager.SuccessCount);
 			Assert.Single(server.Cards);
 		}
+	}
+
+	[Fact]
+	public void CancelDuringSignInSendsNoCard() {
+		ProgressWindow window = new ProgressWindow(nii);
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+		// Closes the window's dialogs as soon as they open.
+		timer.Tick += (sender, e) => {
+			foreach(Form dialog in Application.OpenForms.OfType<Form>().Where(form => form != window).ToList()) {
+				dialog.Close();
+			}
+		};
+		// Runs after the window's own Load handler has started the sign-in.
+		window.Load += (sender, e) => {
+			window.Controls.OfType<Button>().Single().PerformClick();
+			timer.Start();
+		};
+		Application.Run(window);
+		Assert.Empty(server.Cards);
 	}
 }
