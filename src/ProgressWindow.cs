@@ -146,8 +146,7 @@ namespace DordaVia {
 		private void ShowErrorMessage() {
 			StringBuilder buf = new StringBuilder();
 			if(lastError is NIErrorResponseException) {
-				NIErrorResponseException niError = (NIErrorResponseException)lastError;
-				buf.AppendLine(niError.Message);
+				buf.AppendLine(lastError.Message);
 			}
 			else if(lastError is NINetworkException) {
 				buf.Append("NI SalesForceAssistantに接続できません。ネットワーク接続が無いか、URLが間違っている可能性があります。");
